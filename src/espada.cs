@@ -3,6 +3,9 @@ using UnityEngine;
 
 public partial class espada : MonoBehaviour
 {
+    float timer;
+    float especialtimer;
+    public bool especial;
    
      /// <summary>
      /// Normal swing lives 0.15 s; a special swing lives until especialtimer runs out at 0.3 s.

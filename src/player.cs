@@ -3,6 +3,14 @@ using UnityEngine;
 public partial class player : MonoBehaviour
 {
     Animator animacion;
+    public float velocidad;
+    public int saludActual;
+    public int saludMaxima;
+    public bool sePuedeMover;
+    public bool PuedeAtacar;
+    public GameObject[] hearts;
+    public GameObject espada;
+    float poder;
     public player()
     {
         velocidad = 1f;
